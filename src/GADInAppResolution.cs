@@ -1,0 +1,11 @@
+/// <summary>
+/// Success is zero. Every other value names why it did not succeed.
+/// </summary>
+public enum GADInAppResolution {
+
+
+	RESOLUTION_SUCCESS = 0,
+	RESOLUTION_FAILURE = 1,
+	RESOLUTION_INVALID_PRODUCT = 2,
+	RESOLUTION_CANCELLED = 3
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Toggles the global audio pause. Sprite 0 shows sound on and sprite 1 shows sound off.
+/// </summary>
+public class SOundCon : MonoBehaviour {
+    public Sprite[] Sound;
+    bool Sounds;
+	// Use this for initialization
+	void Start () {
+        Sounds = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (!Sounds)
+        {
+            GetComponent<Image>().sprite = Sound[1];
+        }
+        else
+        {
+            GetComponent<Image>().sprite = Sound[0];
+        }
+
+	}
+    public void OnMouseUp()
+    {
+        Sounds = !Sounds;
+        // AudioListener.pause mutes every audio source, not only this object.
+        AudioListener.pause = !Sounds;
+
+    }
+}

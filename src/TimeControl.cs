@@ -1,0 +1,106 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+public class TimeControl : MonoBehaviour {
+
+	GameObject[] TimingEndDay = new GameObject[48];
+	GameObject[] TimePetEndDay = new GameObject[48];
+	public static int A = 0;
+	// Use this for initialization
+	void Awake () {
+		SeedControl.OpenMap ();
+		// The tag searches replace the 48-slot arrays, so the sizes follow whatever is tagged in
+		// the scene.
+		TimingEndDay = GameObject.FindGameObjectsWithTag("Timing");
+		TimePetEndDay = GameObject.FindGameObjectsWithTag("Pettimeming");
+		Changemap.Changemaps ();
+	}
+	
+	void Start () {
+		
+	}
+	void Update () {
+
+	}
+	void reset(FarMControl X){
+		X.waterRecieve = false;
+		X.FertilizerRecieve = false;
+	}
+	/// <summary>
+	/// Ends the day: advances the day, returns to the home field, settles pets, then grows crops.
+	/// </summary>
+	public void OnMouseUp(){
+		StaticGame.Day++;
+		StaticGame.Where = "HomeField";
+		SeedControl.OpenMap();
+		Changemap.Changemaps();
+		foreach(GameObject I in TimePetEndDay){
+			Debug.Log("in");
+			PetControl Q = I.transform.GetComponent<PetControl>();
+			for(int i=0;i<Q.Pet.Length;i++){
+				// An egg appears only if the pet was fed and is visible. Food is cleared either
+				// way, so every day starts unfed.
+				if(PetControl.Havefood[i]&&Q.Pet[i].transform.renderer.enabled){
+					Q.Egg[i].transform.renderer.enabled = true;
+					Q.Egg[i].transform.collider2D.enabled = true;
+				}
+				Q.PetFood[i].transform.renderer.enabled = false;
+				PetControl.Havefood[i] = false;
+				Q.PetHut[i].GetComponent<PetfoodControl>().HaveFood = false;
+			}
+		}
+		foreach(GameObject seed in TimingEndDay){
+			FarMControl Far = seed.GetComponent<FarMControl>();
+			// Plots with Fruit 0, 99 or 100 are skipped. Death sets 100, so a dead plot is not
+			// processed again.
+			if(Far.Fruit!=0 && Far.Fruit!=99 && Far.Fruit!=100){
+				if(Far.waterRecieve){
+					// Water and fertiliser each add a day, so both give +2. Neither gives -1, and
+					// insects take one more.
+					Far.CurrDay ++;
+				}
+				if(Far.FertilizerRecieve){
+					Far.CurrDay ++;
+				}
+				if(!Far.waterRecieve && !Far.FertilizerRecieve){
+					Far.CurrDay --;
+				}
+				if(Far.inSect){
+					Far.CurrDay --;
+				}
+				// At max level the counter is pulled back by DayGrow, and the level-up below is
+				// skipped.
+				if(Far.LVSeed == Far.MaxLv){
+					Far.CurrDay -= Far.DayGrow;
+				}if(Far.CurrDay >= Far.DayGrow && Far.LVSeed != Far.MaxLv){
+					Far.LVSeed ++;
+					Far.CurrDay = 0;
+				}
+				// A crop that falls below DeathDay dies and is reset.
+				if(Far.CurrDay < Far.DeathDay){
+					Far.LVSeed = 0;
+					Far.CurrDay = 0;
+					Far.DayGrow = 99;
+					Far.inSect = false;
+					Far.Fruit = 100;
+				}
+				// Flags are cleared every day, before the insect roll.
+				reset(Far);
+				if(Far.LVSeed > 1 && !Far.inSect){
+					// Range gives 0..99, and each remainder comes up ten times, so values under 2
+					// mean a 20% chance. Only plots above level 1 without insects roll, so an
+					// infestation stays.
+					int addz = UnityEngine.Random.Range(0,100)%10
+						;
+					if(addz < 2)
+						Far.inSect = true;
+					else
+						Far.inSect = false;
+					Far.Insect.renderer.enabled = Far.inSect;
+				}
+			}
+			// Runs for every plot, skipped ones included.
+			Far.LinktoStatic();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Global is zero, so an unset value reads as global.
+/// </summary>
+public enum GPCollectionType {
+
+	GLOBAL = 0,
+	FRIENDS = 1
+}
