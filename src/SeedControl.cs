@@ -57,7 +57,13 @@ public class SeedControl : MonoBehaviour {
         // Every map is reactivated before saving, so objects on hidden maps are active again at
         // shutdown.
         OpenMap();
-
+        SavePlants();
+    }
+    /// <summary>
+    /// StaticGame.BacktoMenu calls this too, so Back saves the seed plots as quitting does.
+    /// </summary>
+    public static void SavePlants()
+    {
         for (int i = 0; i < Plant1.Length; i++)
         {
             PlayerPrefs.SetInt("savedPlant1" + i, Plant1[i]);

@@ -127,6 +127,7 @@ public class StaticGame : MonoBehaviour {
         P2();
         P3();
         P4();
+        SeedControl.SavePlants();
     }
     void P1()
     {

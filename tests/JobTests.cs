@@ -34,9 +34,9 @@ public class JobTests
     }
 
     [Fact]
-    public void QuitSavesTheGameAndANewStartLoadsIt()
+    public void BackSavesTheGameAndANewStartLoadsIt()
     {
-        Farm.New(Farm.Plant(2, 2, 1).Concat(new[] { "click InPetPlant", "click Tools/Food", "click InPetPlant/Pets/1", "quit" }).ToArray());
+        Farm.New(Farm.Plant(2, 2, 1).Concat(new[] { "click InPetPlant", "click Tools/Food", "click InPetPlant/Pets/1", "click Canvas/Back", "quit" }).ToArray());
         Farm.Start(keepSaves: true);
         Farm.Run("click Canvas/Menu/Load", "click InPlant1");
         Assert.Equal("Ann", Game.name);
@@ -55,7 +55,7 @@ public class JobTests
         Assert.Null(Player.Find("InPlant1/Field"));
         Assert.Equal("Day : 0\nMoney : 400", Farm.Get<Text>("Canvas/Status").text);
         Farm.Run("click Inhome");
-        Assert.EndsWith("Please press the clock for end day", Farm.Get<Text>("Canvas/Status").text);
+        Assert.Equal("Day : 0\tMoney : 400\n\n\n Please press the clock for end day", Farm.Get<Text>("Canvas/Status").text);
         Farm.Run("click PetShop");
         Assert.Equal("Money : 400", Farm.Get<Text>("Canvas/Status").text);
         Assert.Equal("Watering", SeedControl.Toolja);
