@@ -13,10 +13,11 @@ public static class Player
     public static void Main()
     {
         Start("PlayerPrefs.txt");
-        for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
+        for (string line; (line = Console.ReadLine()) != null;)
         {
             try { Run(line); }
             catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+            if (line.Trim() == "quit") return;
         }
         Engine.Quit();
     }
