@@ -21,13 +21,12 @@ public static class Scenes
         return o;
     }
 
-    static T Add<T>(GameObject o) where T : Component => (T)o.AddComponent(typeof(T));
     static Sprite Art(string name) => new Sprite { name = name };
     static Sprite[] Arts(string name, int count) => Enumerable.Range(0, count).Select(i => Art(name + i)).ToArray();
 
     static void Sprite(GameObject o, string art, bool shown = true)
     {
-        var r = Add<SpriteRenderer>(o);
+        var r = (SpriteRenderer)o.AddComponent(typeof(SpriteRenderer));
         r.sprite = Art(art);
         r.enabled = shown;
     }
