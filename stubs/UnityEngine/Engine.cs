@@ -21,7 +21,6 @@ namespace UnityEngine
         {
             if (level != null)
             {
-                foreach (var o in Objects) o.destroyed = true;
                 Objects.Clear();
                 var name = level;
                 level = null;
