@@ -15,6 +15,7 @@ namespace UnityEngine
         /// <summary>The builder of each scene, by the name that Application.LoadLevel takes.</summary>
         public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         internal static string level;
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>Loads a level asked for, then runs Awake, Start, Update and OnGUI on active objects.</summary>
         public static void Frame()
@@ -43,7 +44,9 @@ namespace UnityEngine
         /// <summary>Calls a message by name, private methods included, as SendMessage does.</summary>
         public static void Send(MonoBehaviour target, string message)
         {
-            var method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+            var key = (target.GetType(), message);
+            if (!methods.TryGetValue(key, out var method))
+                methods[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
             if (method != null) ((Action)Delegate.CreateDelegate(typeof(Action), target, method))();
         }
 
