@@ -51,7 +51,7 @@ static class Farm
 
     /// <summary>Buys item i in its shop and goes to InPlant1.</summary>
     public static string[] Buy(params int[] items) =>
-        items.SelectMany(i => new[] { i < 2 ? "click PetShop" : "click PlantShop", (i < 2 ? "click PetShop/Item" : "click PlantShop/Item") + i }).Append("click InPlant1").ToArray();
+        items.Select(i => (shop: i < 2 ? "PetShop" : "PlantShop", i)).SelectMany(s => new[] { "click " + s.shop, "click " + s.shop + "/Item" + s.i }).Append("click InPlant1").ToArray();
 
     /// <summary>Buys a seed and plants it on every slot of InPlant1.</summary>
     public static string[] Plant(int seed, params int[] items) => Buy(items.Prepend(seed).ToArray()).Concat(new[] { "click Seeds", "click Seeds/" + seed }).ToArray();
