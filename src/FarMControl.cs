@@ -459,11 +459,11 @@ public class FarMControl : MonoBehaviour {
 			inSect = false;
 			if (StaticGame.Where == "InPlant1") {
 				SeedControl.Plant1 [int.Parse (transform.name)] = 0;
-			} else if (StaticGame.Where == "Inplant2") {
+			} else if (StaticGame.Where == "InPlant2") {
 				SeedControl.Plant2 [int.Parse (transform.name)] = 0;
-			} else if (StaticGame.Where == "Inplant3") {
+			} else if (StaticGame.Where == "InPlant3") {
 				SeedControl.Plant3 [int.Parse (transform.name)] = 0;
-			} else if (StaticGame.Where == "Inplant4") {
+			} else if (StaticGame.Where == "InPlant4") {
 				SeedControl.Plant4 [int.Parse (transform.name)] = 0;
 			} 
 		LinktoStatic();

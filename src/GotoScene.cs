@@ -39,8 +39,15 @@ public class GotoScene : MonoBehaviour {
     }
     public void PlayGame()
     {
-        // A new game wipes every saved key, including the name and all field data.
+        // A new game wipes every saved key, including the name and all field data, and the last
+        // game's day, plots and pet food, which static fields keep over a scene load.
         PlayerPrefs.DeleteAll();
+        StaticGame.Day = 0;
+        SeedControl.Plant1 = new int[12];
+        SeedControl.Plant2 = new int[12];
+        SeedControl.Plant3 = new int[12];
+        SeedControl.Plant4 = new int[12];
+        PetControl.Havefood = new bool[5];
         Application.LoadLevel("Game");
     }
     public void LoadGame()

@@ -55,6 +55,7 @@ public class MousePos : MonoBehaviour {
                 i = 3;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
+                    yourCursor = Pick;
                 }
             }
             else if (SeedControl.Toolja == "Spray")

@@ -9,7 +9,8 @@ public class SOundCon : MonoBehaviour {
     bool Sounds;
 	// Use this for initialization
 	void Start () {
-        Sounds = true;
+        // The pause outlasts a scene load, so the button starts from it.
+        Sounds = !AudioListener.pause;
 	}
 	
 	// Update is called once per frame

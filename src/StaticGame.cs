@@ -80,6 +80,35 @@ public class StaticGame : MonoBehaviour {
                 Item[i] = PlayerPrefs.GetInt("savedItem" + i);
             }
         }
+        // The field arrays are read back too, so a field not opened this session saves what it
+        // held. A missing key reads as 0, and a missing flag as false.
+        for (int i = 0; i < LVSeedP1.Length; i++)
+        {
+            LVSeedP1[i] = PlayerPrefs.GetInt("savedLvseedp1" + i);
+            FruitP1[i] = PlayerPrefs.GetInt("savedFriutp1" + i);
+            CurrDayP1[i] = PlayerPrefs.GetInt("savedCurrdayp1" + i);
+            WaterReP1[i] = PlayerPrefs.GetInt("savedWaterp1" + i, 1) == 0;
+            FertilizerRecieveP1[i] = PlayerPrefs.GetInt("savedFertilizerp1" + i, 1) == 0;
+            INsectP1[i] = PlayerPrefs.GetInt("savedInsectp1" + i, 1) == 0;
+            LVSeedP2[i] = PlayerPrefs.GetInt("savedLvseedp2" + i);
+            FruitP2[i] = PlayerPrefs.GetInt("savedFriutp2" + i);
+            CurrDayP2[i] = PlayerPrefs.GetInt("savedCurrdayp2" + i);
+            WaterReP2[i] = PlayerPrefs.GetInt("savedWaterp2" + i, 1) == 0;
+            FertilizerRecieveP2[i] = PlayerPrefs.GetInt("savedFertilizerp2" + i, 1) == 0;
+            INsectP2[i] = PlayerPrefs.GetInt("savedInsectp2" + i, 1) == 0;
+            LVSeedP3[i] = PlayerPrefs.GetInt("savedLvseedp3" + i);
+            FruitP3[i] = PlayerPrefs.GetInt("savedFriutp3" + i);
+            CurrDayP3[i] = PlayerPrefs.GetInt("savedCurrdayp3" + i);
+            WaterReP3[i] = PlayerPrefs.GetInt("savedWaterp3" + i, 1) == 0;
+            FertilizerRecieveP3[i] = PlayerPrefs.GetInt("savedFertilizerp3" + i, 1) == 0;
+            INsectP3[i] = PlayerPrefs.GetInt("savedInsectp3" + i, 1) == 0;
+            LVSeedP4[i] = PlayerPrefs.GetInt("savedLvseedp4" + i);
+            FruitP4[i] = PlayerPrefs.GetInt("savedFriutp4" + i);
+            CurrDayP4[i] = PlayerPrefs.GetInt("savedCurrdayp4" + i);
+            WaterReP4[i] = PlayerPrefs.GetInt("savedWaterp4" + i, 1) == 0;
+            FertilizerRecieveP4[i] = PlayerPrefs.GetInt("savedFertilizerp4" + i, 1) == 0;
+            INsectP4[i] = PlayerPrefs.GetInt("savedInsectp4" + i, 1) == 0;
+        }
     }
     void Start()
     {

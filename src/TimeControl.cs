@@ -99,8 +99,10 @@ public class TimeControl : MonoBehaviour {
 					Far.Insect.renderer.enabled = Far.inSect;
 				}
 			}
-			// Runs for every plot, skipped ones included.
-			Far.LinktoStatic();
+			// Runs for every plot, skipped ones included, except a slot still at 99: it has not
+			// started, so it holds none of the state that StaticGame loaded for its field.
+			if(Far.Fruit!=99)
+				Far.LinktoStatic();
 		}
 	}
 }

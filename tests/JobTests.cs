@@ -23,7 +23,7 @@ public class JobTests
     [Fact]
     public void NewGameWipesTheSavesAndTakesTheTypedName()
     {
-        Farm.Start();
+        Farm.New(Farm.Plant(2, 1).Concat(new[] { "click Inhome", "click Inhome/Clock", "click InPetPlant", "click Tools/Food", "click InPetPlant/Pets/1", "click Canvas/Back" }).ToArray());
         PlayerPrefs.SetInt("savedMoney", 5);
         PlayerPrefs.SetInt("savedItem2", 3);
         Farm.Run(Farm.NewGame);
@@ -31,20 +31,30 @@ public class JobTests
         Assert.Equal(400, StaticGame.Money);
         Assert.All(StaticGame.Item, n => Assert.Equal(0, n));
         Assert.Equal("HomeField", StaticGame.Where);
+        // Nothing of the last game stays: not its day, its crops or its fed hut.
+        Farm.Run("click Inhome", "click Inhome/Clock", "click InPlant1");
+        Assert.Equal(1, StaticGame.Day);
+        Assert.Null(Farm.Get<SpriteRenderer>("InPlant1/Field/0/Seed").sprite);
+        Farm.Run("click InPetPlant");
+        Assert.False(Farm.Get<SpriteRenderer>("InPetPlant/Pets/Egg1").enabled);
     }
 
     [Fact]
     public void BackSavesTheGameAndANewStartLoadsIt()
     {
-        Farm.New(Farm.Plant(2, 2, 1).Concat(new[] { "click InPetPlant", "click Tools/Food", "click InPetPlant/Pets/1", "click Canvas/Back", "quit" }).ToArray());
+        Farm.New(Farm.Plant(2, 2, 1).Concat(new[] { "click Tools/Watering", "click InPlant1/Field/0", "click Inhome", "click Inhome/Clock",
+            "click InPetPlant", "click Tools/Food", "click InPetPlant/Pets/1", "click Canvas/Back", "quit" }).ToArray());
         Farm.Start(keepSaves: true);
-        Farm.Run("click Canvas/Menu/Load", "click InPlant1");
+        Farm.Run("click Canvas/Menu/Load", "click InPetPlant");
         Assert.Equal("Ann", Game.name);
         Assert.Equal(400 - 10 - 10 - 50, StaticGame.Money);
         Assert.Equal(new[] { 0, 19, 1 }, StaticGame.Item.Take(3));
-        Assert.Equal("Carrot0", Farm.Get<SpriteRenderer>("InPlant1/Field/5/Seed").sprite.name);
-        Farm.Run("click InPetPlant");
         Assert.True(Farm.Get<SpriteRenderer>("InPetPlant/Pets/1/Food").enabled);
+        // A field not opened since the load keeps its crops through an end of day and the next save.
+        Farm.Run("click Inhome", "click Inhome/Clock", "click Canvas/Back", "quit");
+        Farm.Start(keepSaves: true);
+        Farm.Run("click Canvas/Menu/Load", "click InPlant1");
+        Assert.Equal(new[] { "Carrot1", "Carrot0" }, new[] { 0, 5 }.Select(i => Farm.Get<SpriteRenderer>("InPlant1/Field/" + i + "/Seed").sprite.name));
     }
 
     [Fact]
@@ -73,7 +83,9 @@ public class JobTests
         Assert.Equal("Spray!", GUI.drawn.name);
         Farm.Run("release");
         Assert.Equal("SprayCursor", GUI.drawn.name);
-        Farm.Run("click PlantShop");
+        Farm.Run("click Tools/Pick", "press 10 10");
+        Assert.Equal("Pick!", GUI.drawn.name);
+        Farm.Run("release", "click PlantShop");
         Assert.Equal("Arrow", GUI.drawn.name);
     }
 
@@ -180,6 +192,10 @@ public class JobTests
     {
         Farm.New("click Canvas/Sound");
         Assert.True(AudioListener.pause);
+        Assert.Equal("SoundOff", Farm.Get<Image>("Canvas/Sound").sprite.name);
+        // The pause outlasts Back and a new game, and the button shows it there.
+        Farm.Run("click Canvas/Back");
+        Farm.Run(Farm.NewGame);
         Assert.Equal("SoundOff", Farm.Get<Image>("Canvas/Sound").sprite.name);
         Farm.Run("click Canvas/Sound");
         Assert.False(AudioListener.pause);

@@ -125,7 +125,7 @@ namespace UnityEngine
 
         public static void Save() => File.WriteAllLines(file, values.Select(v => (v.Value is int ? "i\t" : "s\t") + v.Key + "\t" + v.Value));
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
+        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static string GetString(string key) => values.TryGetValue(key, out var v) ? v as string ?? "" : "";
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value;
