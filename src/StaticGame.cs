@@ -81,33 +81,26 @@ public class StaticGame : MonoBehaviour {
             }
         }
         // The field arrays are read back too, so a field not opened this session saves what it
-        // held. A missing key reads as 0, and a missing flag as false.
-        for (int i = 0; i < LVSeedP1.Length; i++)
+        // held.
+        LoadField(1, LVSeedP1, FruitP1, CurrDayP1, WaterReP1, FertilizerRecieveP1, INsectP1);
+        LoadField(2, LVSeedP2, FruitP2, CurrDayP2, WaterReP2, FertilizerRecieveP2, INsectP2);
+        LoadField(3, LVSeedP3, FruitP3, CurrDayP3, WaterReP3, FertilizerRecieveP3, INsectP3);
+        LoadField(4, LVSeedP4, FruitP4, CurrDayP4, WaterReP4, FertilizerRecieveP4, INsectP4);
+    }
+    /// <summary>
+    /// Reads one field's arrays under the keys that P1 to P4 write. A missing key reads as 0, and
+    /// a missing flag as false.
+    /// </summary>
+    static void LoadField(int p, int[] lvSeed, int[] fruit, int[] currDay, bool[] water, bool[] fertilizer, bool[] insect)
+    {
+        for (int i = 0; i < lvSeed.Length; i++)
         {
-            LVSeedP1[i] = PlayerPrefs.GetInt("savedLvseedp1" + i);
-            FruitP1[i] = PlayerPrefs.GetInt("savedFriutp1" + i);
-            CurrDayP1[i] = PlayerPrefs.GetInt("savedCurrdayp1" + i);
-            WaterReP1[i] = PlayerPrefs.GetInt("savedWaterp1" + i, 1) == 0;
-            FertilizerRecieveP1[i] = PlayerPrefs.GetInt("savedFertilizerp1" + i, 1) == 0;
-            INsectP1[i] = PlayerPrefs.GetInt("savedInsectp1" + i, 1) == 0;
-            LVSeedP2[i] = PlayerPrefs.GetInt("savedLvseedp2" + i);
-            FruitP2[i] = PlayerPrefs.GetInt("savedFriutp2" + i);
-            CurrDayP2[i] = PlayerPrefs.GetInt("savedCurrdayp2" + i);
-            WaterReP2[i] = PlayerPrefs.GetInt("savedWaterp2" + i, 1) == 0;
-            FertilizerRecieveP2[i] = PlayerPrefs.GetInt("savedFertilizerp2" + i, 1) == 0;
-            INsectP2[i] = PlayerPrefs.GetInt("savedInsectp2" + i, 1) == 0;
-            LVSeedP3[i] = PlayerPrefs.GetInt("savedLvseedp3" + i);
-            FruitP3[i] = PlayerPrefs.GetInt("savedFriutp3" + i);
-            CurrDayP3[i] = PlayerPrefs.GetInt("savedCurrdayp3" + i);
-            WaterReP3[i] = PlayerPrefs.GetInt("savedWaterp3" + i, 1) == 0;
-            FertilizerRecieveP3[i] = PlayerPrefs.GetInt("savedFertilizerp3" + i, 1) == 0;
-            INsectP3[i] = PlayerPrefs.GetInt("savedInsectp3" + i, 1) == 0;
-            LVSeedP4[i] = PlayerPrefs.GetInt("savedLvseedp4" + i);
-            FruitP4[i] = PlayerPrefs.GetInt("savedFriutp4" + i);
-            CurrDayP4[i] = PlayerPrefs.GetInt("savedCurrdayp4" + i);
-            WaterReP4[i] = PlayerPrefs.GetInt("savedWaterp4" + i, 1) == 0;
-            FertilizerRecieveP4[i] = PlayerPrefs.GetInt("savedFertilizerp4" + i, 1) == 0;
-            INsectP4[i] = PlayerPrefs.GetInt("savedInsectp4" + i, 1) == 0;
+            lvSeed[i] = PlayerPrefs.GetInt("savedLvseedp" + p + i);
+            fruit[i] = PlayerPrefs.GetInt("savedFriutp" + p + i);
+            currDay[i] = PlayerPrefs.GetInt("savedCurrdayp" + p + i);
+            water[i] = PlayerPrefs.GetInt("savedWaterp" + p + i, 1) == 0;
+            fertilizer[i] = PlayerPrefs.GetInt("savedFertilizerp" + p + i, 1) == 0;
+            insect[i] = PlayerPrefs.GetInt("savedInsectp" + p + i, 1) == 0;
         }
     }
     void Start()
