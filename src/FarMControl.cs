@@ -449,7 +449,7 @@ public class FarMControl : MonoBehaviour {
 
 		// A harvest needs full growth (LVSeed equal to MaxLv), no insects, and a real crop code.
 		// Example: Fruit 8 at MaxLv adds a Price of 350.
-		if (SeedControl.Toolja == "Pick" && LVSeed == MaxLv && !inSect && Fruit != 99 && Fruit != 0 && Fruit != 100) {
+		if (SeedControl.Tool == "Pick" && LVSeed == MaxLv && !inSect && Fruit != 99 && Fruit != 0 && Fruit != 100) {
 			StaticGame.Money += Price;
 			Debug.Log("Inna");
 
@@ -473,7 +473,7 @@ public class FarMControl : MonoBehaviour {
 			CUt();
 		}
 
-		if (SeedControl.Toolja == "Cut") {
+		if (SeedControl.Tool == "Cut") {
 			CUt();
 		}
 
@@ -481,18 +481,18 @@ public class FarMControl : MonoBehaviour {
 
 		// Fertilizer uses one Item[10] and is accepted only while this slot has none; CUt resets
 		// the flag.
-		if (SeedControl.Toolja == "Fertilizer" && StaticGame.Item [10] > 0 && !FertilizerRecieve) {
+		if (SeedControl.Tool == "Fertilizer" && StaticGame.Item [10] > 0 && !FertilizerRecieve) {
 			StaticGame.Item[10] --;
 			FertilizerRecieve = true;
 		}
 
 		// Watering needs a nonzero Fruit and uses no item.
-		if (SeedControl.Toolja == "Watering" && Fruit != 0) {
+		if (SeedControl.Tool == "Watering" && Fruit != 0) {
 			waterRecieve = true;
 		}
 
 		// Each spray uses one Item[11], even when inSect is already false.
-		if (SeedControl.Toolja == "Spray"  && StaticGame.Item [11] > 0) {
+		if (SeedControl.Tool == "Spray"  && StaticGame.Item [11] > 0) {
 
 			StaticGame.Item[11] --;
 			inSect = false;

@@ -20,7 +20,7 @@ public class Mapcontroller : MonoBehaviour {
         if (StaticGame.Where == "HomeField")
         {
             // Entering the home field always resets the tool to Pick.
-            SeedControl.Toolja = "Pick";
+            SeedControl.Tool = "Pick";
         }
 	}
 }

@@ -47,7 +47,7 @@ public class MousePos : MonoBehaviour {
         // to index 0.
         if (StaticGame.Where == "InPlant1" || StaticGame.Where == "InPlant2" || StaticGame.Where == "InPlant3" || StaticGame.Where == "InPlant4" || StaticGame.Where == "InPetPlant") { 
         
-            if(SeedControl.Toolja == "Pick")
+            if(SeedControl.Tool == "Pick")
             {
                 // The texture is read before i is set for this tool, so the first frame after a
                 // tool change still shows the previous index.
@@ -58,7 +58,7 @@ public class MousePos : MonoBehaviour {
                     yourCursor = Pick;
                 }
             }
-            else if (SeedControl.Toolja == "Spray")
+            else if (SeedControl.Tool == "Spray")
             {
                 yourCursor = Mose[i];
                 i = 4;
@@ -72,7 +72,7 @@ public class MousePos : MonoBehaviour {
                     yourCursor = Mose[i];
                 }
             }
-            else if (SeedControl.Toolja == "Fertilizer")
+            else if (SeedControl.Tool == "Fertilizer")
             {
                 yourCursor = Mose[i];
                 i = 2;
@@ -86,7 +86,7 @@ public class MousePos : MonoBehaviour {
                     yourCursor = Mose[i];
                 }
             }
-            else if (SeedControl.Toolja == "Watering")
+            else if (SeedControl.Tool == "Watering")
             {
                 yourCursor = Mose[i];
                 i = 1;
@@ -99,7 +99,7 @@ public class MousePos : MonoBehaviour {
                     yourCursor = Mose[i];
                 }
             }
-            else if (SeedControl.Toolja == "Cut")
+            else if (SeedControl.Tool == "Cut")
             {
                 yourCursor = Mose[i];
                 i = 5;
@@ -112,7 +112,7 @@ public class MousePos : MonoBehaviour {
                     yourCursor = Mose[i];
                 }
             }
-            else if (SeedControl.Toolja == "Food")
+            else if (SeedControl.Tool == "Food")
             {
                 yourCursor = Mose[i];
                 i = 6;

@@ -43,7 +43,7 @@ public class PetfoodControl : MonoBehaviour {
     {
         // Needs an empty hut, at least one food in Item[1], and the Food tool selected. The first
         // & does not short-circuit, but both sides are plain bool reads.
-        if (!HaveFood & StaticGame.Item[1] > 0 && SeedControl.Toolja=="Food")
+        if (!HaveFood & StaticGame.Item[1] > 0 && SeedControl.Tool=="Food")
         {
             StaticGame.Item[1]--;
             HaveFood = true;

@@ -12,7 +12,7 @@ public class SeedControl : MonoBehaviour {
     /// <summary>
     /// Compared by exact string elsewhere: Pick, Spray, Fertilizer, Watering, Cut and Food.
     /// </summary>
-    public static string Toolja = "Pick";
+    public static string Tool = "Pick";
 
 	// Use this for initialization
 	void Start () {

@@ -14,7 +14,7 @@ public class ToolDetect : MonoBehaviour {
 	/// The clicked object's name becomes the selected tool, so renaming it changes the selection.
 	/// </summary>
 	public void OnMouseUp(){
-		SeedControl.Toolja = this.transform.name;
+		SeedControl.Tool = this.transform.name;
 	}
 
 }

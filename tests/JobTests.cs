@@ -68,16 +68,16 @@ public class JobTests
         Assert.Equal("Day : 0\tMoney : 400\n\n\n Please press the clock for end day", Farm.Get<Text>("Canvas/Status").text);
         Farm.Run("click PetShop");
         Assert.Equal("Money : 400", Farm.Get<Text>("Canvas/Status").text);
-        Assert.Equal("Watering", SeedControl.Toolja);
+        Assert.Equal("Watering", SeedControl.Tool);
         Farm.Run("click HomeField");
-        Assert.Equal("Pick", SeedControl.Toolja);
+        Assert.Equal("Pick", SeedControl.Tool);
     }
 
     [Fact]
     public void TheCursorFollowsTheToolAndTheButton()
     {
         Farm.New("click InPlant1", "click Tools/Spray", "wait 2");
-        Assert.Equal("Spray", SeedControl.Toolja);
+        Assert.Equal("Spray", SeedControl.Tool);
         Assert.Equal("SprayCursor", GUI.drawn.name);
         Farm.Run("press 10 10");
         Assert.Equal("Spray!", GUI.drawn.name);
