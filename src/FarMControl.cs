@@ -40,26 +40,26 @@ public class FarMControl : MonoBehaviour {
 	}
 
 	void Start(){
-		// StaticToThis copies from the StaticGame arrays first, then P1 to P4 overwrite that with
-		// any PlayerPrefs values, so saved values take precedence.
+		// StaticToThis copies from the StaticGame arrays first, then LoadP1 to LoadP4 overwrite
+		// that with any PlayerPrefs values, so saved values take precedence.
 		StaticToThis();
 		if (transform.parent.parent.name == "InPlant1") {
-			P1();	
+			LoadP1();	
 		}
 		if (transform.parent.parent.name == "InPlant2") {
-			P2();	
+			LoadP2();	
 		}
 		if (transform.parent.parent.name == "InPlant3") {
-			P3();	
+			LoadP3();	
 		}
 		if (transform.parent.parent.name == "InPlant4") {
-			P4();	
+			LoadP4();	
 		}
 		FistScale = transform.localScale;
 		InfoObject = GameObject.Find("MapController");
 	}
 
-	void P1(){
+	void LoadP1(){
 		// Each pass checks a key built from the loop index but reads the key for this slot's own
 		// index. PlayerPrefs.GetInt returns 0 when that key is absent.
 		for (int i = 0; i < StaticGame.LVSeedP1.Length; i++ ) {
@@ -99,7 +99,7 @@ public class FarMControl : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < StaticGame.INsectP1.Length; i++ ) {
+		for (int i = 0; i < StaticGame.InsectP1.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedInsectp1" + i)) {
 				if(PlayerPrefs.GetInt("savedInsectp1"+ int.Parse (transform.name))==0){
 					inSect = true;
@@ -110,7 +110,7 @@ public class FarMControl : MonoBehaviour {
 		}
 	}
 
-	void P2(){
+	void LoadP2(){
 		for (int i = 0; i < StaticGame.LVSeedP2.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedLvseedp2" + i)) {
 				LVSeed = PlayerPrefs.GetInt ("savedLvseedp2" + int.Parse (transform.name));
@@ -146,7 +146,7 @@ public class FarMControl : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < StaticGame.INsectP2.Length; i++ ) {
+		for (int i = 0; i < StaticGame.InsectP2.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedInsectp2" + i)) {
 				if(PlayerPrefs.GetInt("savedInsectp2"+ int.Parse (transform.name))==0){
 					inSect = true;
@@ -157,7 +157,7 @@ public class FarMControl : MonoBehaviour {
 		}
 	}
 
-	void P3(){
+	void LoadP3(){
 		for (int i = 0; i < StaticGame.LVSeedP3.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedLvseedp3" + i)) {
 				LVSeed = PlayerPrefs.GetInt ("savedLvseedp3" + int.Parse (transform.name));
@@ -193,7 +193,7 @@ public class FarMControl : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < StaticGame.INsectP3.Length; i++ ) {
+		for (int i = 0; i < StaticGame.InsectP3.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedInsectp3" + i)) {
 				if(PlayerPrefs.GetInt("savedInsectp3"+ int.Parse (transform.name))==0){
 					inSect = true;
@@ -204,7 +204,7 @@ public class FarMControl : MonoBehaviour {
 		}
 	}
 
-	void P4(){
+	void LoadP4(){
 		for (int i = 0; i < StaticGame.LVSeedP4.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedLvseedp4" + i)) {
 				LVSeed = PlayerPrefs.GetInt ("savedLvseedp4" + int.Parse (transform.name));
@@ -240,7 +240,7 @@ public class FarMControl : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < StaticGame.INsectP4.Length; i++ ) {
+		for (int i = 0; i < StaticGame.InsectP4.Length; i++ ) {
 			if (PlayerPrefs.HasKey ("savedInsectp4" + i)) {
 				if(PlayerPrefs.GetInt("savedInsectp4"+ int.Parse (transform.name))==0){
 					inSect = true;
@@ -296,7 +296,7 @@ public class FarMControl : MonoBehaviour {
 	/// Code 100 (dead) is kept as it is. Otherwise Fruit is copied every frame from SeedControl's
 	/// array for the plot named by StaticGame.Where, so that array decides the crop shown.
 	/// </summary>
-	void setFrut(){
+	void SetFruit(){
 		if (Fruit == 100) {
 				}
 		else if (StaticGame.Where == "InPlant1") {
@@ -321,7 +321,7 @@ public class FarMControl : MonoBehaviour {
 			waterRecieve = StaticGame.WaterReP1 [int.Parse (transform.name)];
 			FertilizerRecieve = StaticGame.FertilizerRecieveP1 [int.Parse (transform.name)];
 			Fruit = StaticGame.FruitP1 [int.Parse (transform.name)];
-			inSect = StaticGame.INsectP1 [int.Parse (transform.name)];
+			inSect = StaticGame.InsectP1 [int.Parse (transform.name)];
 		}
 		if (transform.parent.parent.name == "InPlant2") {
 			LVSeed = StaticGame.LVSeedP2 [int.Parse (transform.name)];
@@ -329,7 +329,7 @@ public class FarMControl : MonoBehaviour {
 			waterRecieve = StaticGame.WaterReP2 [int.Parse (transform.name)];
 			FertilizerRecieve = StaticGame.FertilizerRecieveP2 [int.Parse (transform.name)];
 			Fruit = StaticGame.FruitP2 [int.Parse (transform.name)];
-			inSect = StaticGame.INsectP2 [int.Parse (transform.name)];
+			inSect = StaticGame.InsectP2 [int.Parse (transform.name)];
 		}
 		if (transform.parent.parent.name == "InPlant3") {
 			LVSeed = StaticGame.LVSeedP3 [int.Parse (transform.name)];
@@ -337,7 +337,7 @@ public class FarMControl : MonoBehaviour {
 			waterRecieve = StaticGame.WaterReP3 [int.Parse (transform.name)];
 			FertilizerRecieve = StaticGame.FertilizerRecieveP3 [int.Parse (transform.name)];
 			Fruit = StaticGame.FruitP3 [int.Parse (transform.name)];
-			inSect = StaticGame.INsectP3 [int.Parse (transform.name)];
+			inSect = StaticGame.InsectP3 [int.Parse (transform.name)];
 		}
 		if (transform.parent.parent.name == "InPlant4") {
 			LVSeed = StaticGame.LVSeedP4 [int.Parse (transform.name)];
@@ -345,7 +345,7 @@ public class FarMControl : MonoBehaviour {
 			waterRecieve = StaticGame.WaterReP4 [int.Parse (transform.name)];
 			FertilizerRecieve = StaticGame.FertilizerRecieveP4 [int.Parse (transform.name)];
 			Fruit = StaticGame.FruitP4 [int.Parse (transform.name)];
-			inSect = StaticGame.INsectP4 [int.Parse (transform.name)];
+			inSect = StaticGame.InsectP4 [int.Parse (transform.name)];
 		}
 	}
 
@@ -360,7 +360,7 @@ public class FarMControl : MonoBehaviour {
 			StaticGame.WaterReP1 [int.Parse (transform.name)] = waterRecieve;
 			StaticGame.FertilizerRecieveP1 [int.Parse (transform.name)] = FertilizerRecieve;
 			StaticGame.FruitP1 [int.Parse (transform.name)] = Fruit ;
-			StaticGame.INsectP1 [int.Parse (transform.name)] = inSect;
+			StaticGame.InsectP1 [int.Parse (transform.name)] = inSect;
 		}
 		if (transform.parent.parent.name == "InPlant2") {
 			StaticGame.LVSeedP2 [int.Parse (transform.name)] = LVSeed;
@@ -368,7 +368,7 @@ public class FarMControl : MonoBehaviour {
 			StaticGame.WaterReP2 [int.Parse (transform.name)] = waterRecieve;
 			StaticGame.FertilizerRecieveP2 [int.Parse (transform.name)] = FertilizerRecieve;
 			StaticGame.FruitP2 [int.Parse (transform.name)] =  Fruit;
-			StaticGame.INsectP2 [int.Parse (transform.name)] = inSect;
+			StaticGame.InsectP2 [int.Parse (transform.name)] = inSect;
 		}
 		if (transform.parent.parent.name == "InPlant3") {
 			StaticGame.LVSeedP3 [int.Parse (transform.name)] =  LVSeed;
@@ -376,7 +376,7 @@ public class FarMControl : MonoBehaviour {
 			StaticGame.WaterReP3 [int.Parse (transform.name)] =  waterRecieve;
 			StaticGame.FertilizerRecieveP3 [int.Parse (transform.name)] =  FertilizerRecieve;
 			StaticGame.FruitP3 [int.Parse (transform.name)] = Fruit ;
-			StaticGame.INsectP3 [int.Parse (transform.name)] = inSect;
+			StaticGame.InsectP3 [int.Parse (transform.name)] = inSect;
 		}
 		if (transform.parent.parent.name == "InPlant4") {
 			StaticGame.LVSeedP4 [int.Parse (transform.name)] = LVSeed;
@@ -384,13 +384,13 @@ public class FarMControl : MonoBehaviour {
 			StaticGame.WaterReP4 [int.Parse (transform.name)] = waterRecieve;
 			StaticGame.FertilizerRecieveP4 [int.Parse (transform.name)] = FertilizerRecieve;
 			StaticGame.FruitP4 [int.Parse (transform.name)] = Fruit;
-			StaticGame.INsectP4 [int.Parse (transform.name)] = inSect;
+			StaticGame.InsectP4 [int.Parse (transform.name)] = inSect;
 		}
 	}
 
 	void Update () {
 		Setting();
-		setFrut();
+		SetFruit();
 
 
 		if(waterRecieve){
@@ -415,10 +415,10 @@ public class FarMControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The SeedControl entry is zeroed as well as Fruit. Otherwise the setFrut call at the end
+	/// The SeedControl entry is zeroed as well as Fruit. Otherwise the SetFruit call at the end
 	/// would copy the old crop back.
 	/// </summary>
-	void CUt(){
+	void Cut(){
 		if (StaticGame.Where == "InPlant1") {
 			SeedControl.Plant1 [int.Parse (transform.name)] = 0;
 		} else if (StaticGame.Where == "InPlant2") {
@@ -441,7 +441,7 @@ public class FarMControl : MonoBehaviour {
 		LVSeed = 0;
 
 		LinktoStatic();
-		setFrut();
+		SetFruit();
 	}
 
 	void OnMouseUp(){
@@ -467,19 +467,19 @@ public class FarMControl : MonoBehaviour {
 				SeedControl.Plant4 [int.Parse (transform.name)] = 0;
 			} 
 		LinktoStatic();
-		setFrut();
-			// CUt also clears the water and fertilizer flags and writes SeedControl for the plot
+		SetFruit();
+			// Cut also clears the water and fertilizer flags and writes SeedControl for the plot
 			// named in StaticGame.Where.
-			CUt();
+			Cut();
 		}
 
 		if (SeedControl.Tool == "Cut") {
-			CUt();
+			Cut();
 		}
 
 
 
-		// Fertilizer uses one Item[10] and is accepted only while this slot has none; CUt resets
+		// Fertilizer uses one Item[10] and is accepted only while this slot has none; Cut resets
 		// the flag.
 		if (SeedControl.Tool == "Fertilizer" && StaticGame.Item [10] > 0 && !FertilizerRecieve) {
 			StaticGame.Item[10] --;
@@ -501,6 +501,6 @@ public class FarMControl : MonoBehaviour {
 		}
 		// Runs after every click, including clicks with no matching tool.
 		LinktoStatic();
-		setFrut();
+		SetFruit();
 	}
 }

@@ -34,28 +34,28 @@ public class StaticGame : MonoBehaviour {
     public static bool[] WaterReP1 = new bool[48];
     public static bool[] FertilizerRecieveP1 = new bool[48];
     public static int[] CurrDayP1 = new int[48];
-    public static bool[] INsectP1 = new bool[48];
+    public static bool[] InsectP1 = new bool[48];
 
     public static int[] LVSeedP2 = new int[48];
     public static int[] FruitP2 = new int[48];
     public static bool[] WaterReP2 = new bool[48];
     public static bool[] FertilizerRecieveP2 = new bool[48];
     public static int[] CurrDayP2 = new int[48];
-    public static bool[] INsectP2 = new bool[48];
+    public static bool[] InsectP2 = new bool[48];
 
     public static int[] LVSeedP3 = new int[48];
     public static int[] FruitP3 = new int[48];
     public static bool[] WaterReP3 = new bool[48];
     public static bool[] FertilizerRecieveP3 = new bool[48];
     public static int[] CurrDayP3 = new int[48];
-    public static bool[] INsectP3 = new bool[48];
+    public static bool[] InsectP3 = new bool[48];
 
     public static int[] LVSeedP4 = new int[48];
     public static int[] FruitP4 = new int[48];
     public static bool[] WaterReP4 = new bool[48];
     public static bool[] FertilizerRecieveP4 = new bool[48];
     public static int[] CurrDayP4 = new int[48];
-    public static bool[] INsectP4 = new bool[48];
+    public static bool[] InsectP4 = new bool[48];
     void Awake()
     {
         name = GotoScene.name;
@@ -82,14 +82,14 @@ public class StaticGame : MonoBehaviour {
         }
         // The field arrays are read back too, so a field not opened this session saves what it
         // held.
-        LoadField(1, LVSeedP1, FruitP1, CurrDayP1, WaterReP1, FertilizerRecieveP1, INsectP1);
-        LoadField(2, LVSeedP2, FruitP2, CurrDayP2, WaterReP2, FertilizerRecieveP2, INsectP2);
-        LoadField(3, LVSeedP3, FruitP3, CurrDayP3, WaterReP3, FertilizerRecieveP3, INsectP3);
-        LoadField(4, LVSeedP4, FruitP4, CurrDayP4, WaterReP4, FertilizerRecieveP4, INsectP4);
+        LoadField(1, LVSeedP1, FruitP1, CurrDayP1, WaterReP1, FertilizerRecieveP1, InsectP1);
+        LoadField(2, LVSeedP2, FruitP2, CurrDayP2, WaterReP2, FertilizerRecieveP2, InsectP2);
+        LoadField(3, LVSeedP3, FruitP3, CurrDayP3, WaterReP3, FertilizerRecieveP3, InsectP3);
+        LoadField(4, LVSeedP4, FruitP4, CurrDayP4, WaterReP4, FertilizerRecieveP4, InsectP4);
     }
     /// <summary>
-    /// Reads one field's arrays under the keys that P1 to P4 write. A missing key reads as 0, and
-    /// a missing flag as false.
+    /// Reads one field's arrays under the keys that SaveP1 to SaveP4 write. A missing key reads as
+    /// 0, and a missing flag as false.
     /// </summary>
     static void LoadField(int p, int[] lvSeed, int[] fruit, int[] currDay, bool[] water, bool[] fertilizer, bool[] insect)
     {
@@ -131,10 +131,10 @@ public class StaticGame : MonoBehaviour {
         {
             PlayerPrefs.SetInt("savedItem" + i, Item[i]);
         }
-        P1();
-        P2();
-        P3();
-        P4();
+        SaveP1();
+        SaveP2();
+        SaveP3();
+        SaveP4();
     }
     public void BacktoMenu()
     {
@@ -145,13 +145,13 @@ public class StaticGame : MonoBehaviour {
         {
             PlayerPrefs.SetInt("savedItem" + i, Item[i]);
         }
-        P1();
-        P2();
-        P3();
-        P4();
+        SaveP1();
+        SaveP2();
+        SaveP3();
+        SaveP4();
         SeedControl.SavePlants();
     }
-    void P1()
+    void SaveP1()
     {
         for (int i = 0; i < LVSeedP1.Length; i++)
         {
@@ -191,9 +191,9 @@ public class StaticGame : MonoBehaviour {
                 PlayerPrefs.SetInt("savedFertilizerp1" + i, 1);
             }
         }
-        for (int i = 0; i < INsectP1.Length; i++)
+        for (int i = 0; i < InsectP1.Length; i++)
         {
-            if (INsectP1[i])
+            if (InsectP1[i])
             {
                 PlayerPrefs.SetInt("savedInsectp1" + i, 0);
             }
@@ -203,7 +203,7 @@ public class StaticGame : MonoBehaviour {
             }
         }
     }
-    void P2()
+    void SaveP2()
     {
         for (int i = 0; i < LVSeedP2.Length; i++)
         {
@@ -239,9 +239,9 @@ public class StaticGame : MonoBehaviour {
                 PlayerPrefs.SetInt("savedFertilizerp2" + i, 1);
             }
         }
-        for (int i = 0; i < INsectP2.Length; i++)
+        for (int i = 0; i < InsectP2.Length; i++)
         {
-            if (INsectP2[i])
+            if (InsectP2[i])
             {
                 PlayerPrefs.SetInt("savedInsectp2" + i, 0);
             }
@@ -251,7 +251,7 @@ public class StaticGame : MonoBehaviour {
             }
         }
     }
-    void P3()
+    void SaveP3()
     {
         for (int i = 0; i < LVSeedP3.Length; i++)
         {
@@ -287,9 +287,9 @@ public class StaticGame : MonoBehaviour {
                 PlayerPrefs.SetInt("savedFertilizerp3" + i, 1);
             }
         }
-        for (int i = 0; i < INsectP3.Length; i++)
+        for (int i = 0; i < InsectP3.Length; i++)
         {
-            if (INsectP3[i])
+            if (InsectP3[i])
             {
                 PlayerPrefs.SetInt("savedInsectp3" + i, 0);
             }
@@ -299,7 +299,7 @@ public class StaticGame : MonoBehaviour {
             }
         }
     }
-    void P4()
+    void SaveP4()
     {
         for (int i = 0; i < LVSeedP4.Length; i++)
         {
@@ -335,9 +335,9 @@ public class StaticGame : MonoBehaviour {
                 PlayerPrefs.SetInt("savedFertilizerp4" + i, 1);
             }
         }
-        for (int i = 0; i < INsectP4.Length; i++)
+        for (int i = 0; i < InsectP4.Length; i++)
         {
-            if (INsectP4[i])
+            if (InsectP4[i])
             {
                 PlayerPrefs.SetInt("savedInsectp4" + i, 0);
             }
@@ -346,7 +346,7 @@ public class StaticGame : MonoBehaviour {
                 PlayerPrefs.SetInt("savedInsectp4" + i, 1);
             }
         }
-        // The pet food and egg flags are saved only here, so P4 must keep running for them to
+        // The pet food and egg flags are saved only here, so SaveP4 must keep running for them to
         // persist.
         for (int i = 0; i < PetControl.Havefood.Length; i++)
         {
