@@ -24,7 +24,7 @@ public class MousePos : MonoBehaviour {
     Vector2 hotSpot = new Vector2(100, 100);
     int cursorSizeX = 64;
     int cursorSizeY = 64;
-    int i = 0;
+    int cursorIndex = 0;
     Texture2D yourCursor;
     void Start () {
         Screen.showCursor = false;
@@ -49,10 +49,10 @@ public class MousePos : MonoBehaviour {
         
             if(SeedControl.Tool == "Pick")
             {
-                // The texture is read before i is set for this tool, so the first frame after a
-                // tool change still shows the previous index.
-                yourCursor = Mose[i];
-                i = 3;
+                // The texture is read before cursorIndex is set for this tool, so the first frame
+                // after a tool change still shows the previous index.
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 3;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     yourCursor = Pick;
@@ -60,8 +60,8 @@ public class MousePos : MonoBehaviour {
             }
             else if (SeedControl.Tool == "Spray")
             {
-                yourCursor = Mose[i];
-                i = 4;
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 4;
                 // While the button is held, the action texture replaces the idle tool cursor.
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
@@ -69,13 +69,13 @@ public class MousePos : MonoBehaviour {
                 }
                 else
                 {
-                    yourCursor = Mose[i];
+                    yourCursor = Mose[cursorIndex];
                 }
             }
             else if (SeedControl.Tool == "Fertilizer")
             {
-                yourCursor = Mose[i];
-                i = 2;
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 2;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     yourCursor = Fertil;
@@ -83,54 +83,54 @@ public class MousePos : MonoBehaviour {
                 }
                 else
                 {
-                    yourCursor = Mose[i];
+                    yourCursor = Mose[cursorIndex];
                 }
             }
             else if (SeedControl.Tool == "Watering")
             {
-                yourCursor = Mose[i];
-                i = 1;
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 1;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     yourCursor = Water;
                 }
                 else
                 {
-                    yourCursor = Mose[i];
+                    yourCursor = Mose[cursorIndex];
                 }
             }
             else if (SeedControl.Tool == "Cut")
             {
-                yourCursor = Mose[i];
-                i = 5;
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 5;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     yourCursor = Cut;
                 }
                 else
                 {
-                    yourCursor = Mose[i];
+                    yourCursor = Mose[cursorIndex];
                 }
             }
             else if (SeedControl.Tool == "Food")
             {
-                yourCursor = Mose[i];
-                i = 6;
+                yourCursor = Mose[cursorIndex];
+                cursorIndex = 6;
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     yourCursor = food;
                 }
                 else
                 {
-                    yourCursor = Mose[i];
+                    yourCursor = Mose[cursorIndex];
                 }
             }
         }
         else
         {
-            // Resetting i here means entering a field starts from the default texture.
-            i = 0;
-            yourCursor = Mose[i];
+            // Resetting cursorIndex here means entering a field starts from the default texture.
+            cursorIndex = 0;
+            yourCursor = Mose[cursorIndex];
         }
     }
     public void BacktoMenu()

@@ -6,16 +6,16 @@ using UnityEngine.UI;
 /// </summary>
 public class SOundCon : MonoBehaviour {
     public Sprite[] Sound;
-    bool Sounds;
+    bool SoundOn;
 	// Use this for initialization
 	void Start () {
         // The pause outlasts a scene load, so the button starts from it.
-        Sounds = !AudioListener.pause;
+        SoundOn = !AudioListener.pause;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        if (!Sounds)
+        if (!SoundOn)
         {
             GetComponent<Image>().sprite = Sound[1];
         }
@@ -27,9 +27,9 @@ public class SOundCon : MonoBehaviour {
 	}
     public void OnMouseUp()
     {
-        Sounds = !Sounds;
+        SoundOn = !SoundOn;
         // AudioListener.pause mutes every audio source, not only this object.
-        AudioListener.pause = !Sounds;
+        AudioListener.pause = !SoundOn;
 
     }
 }

@@ -96,7 +96,7 @@ public class SeedControl : MonoBehaviour {
         {
             if (StaticGame.Where == "InPlant1")
             {
-                int see = 0;
+                int planted = 0;
                 // Every empty slot receives this seed, yet only one item is spent. With 12 empty
                 // slots, one seed fills all 12.
                 for (int i = 0; i < Plant1.Length; i++)
@@ -104,59 +104,59 @@ public class SeedControl : MonoBehaviour {
                     if (Plant1[i] == 0)
                     {
                         Plant1[i] = int.Parse(transform.name);
-                        see++;
+                        planted++;
                     }
                 }
                 // No item is spent when the field has no empty slot.
-                if (see > 0)
+                if (planted > 0)
                 {
                     StaticGame.Item[int.Parse(transform.name)] -= 1;
                 }
             }
             else if (StaticGame.Where == "InPlant2")
             {
-                int see = 0;
+                int planted = 0;
                 for (int i = 0; i < Plant2.Length; i++)
                 {
                     if (Plant2[i] == 0)
                     {
                         Plant2[i] = int.Parse(transform.name);
-                        see++;
+                        planted++;
                     }
                 }
-                if (see > 0)
+                if (planted > 0)
                 {
                     StaticGame.Item[int.Parse(transform.name)] -= 1;
                 }
             }
             else if (StaticGame.Where == "InPlant3")
             {
-                int see = 0;
+                int planted = 0;
                 for (int i = 0; i < Plant3.Length; i++)
                 {
                     if (Plant3[i] == 0)
                     {
                         Plant3[i] = int.Parse(transform.name);
-                        see++;
+                        planted++;
                     }
                 }
-                if (see > 0)
+                if (planted > 0)
                 {
                     StaticGame.Item[int.Parse(transform.name)] -= 1;
                 }
             }
             else if (StaticGame.Where == "InPlant4")
             {
-                int see = 0;
+                int planted = 0;
                 for (int i = 0; i < Plant4.Length; i++)
                 {
                     if (Plant4[i] == 0)
                     {
                         Plant4[i] = int.Parse(transform.name);
-                        see++;
+                        planted++;
                     }
                 }
-                if (see > 0)
+                if (planted > 0)
                 {
                     StaticGame.Item[int.Parse(transform.name)] -= 1;
                 }

@@ -22,9 +22,9 @@ public class TimeControl : MonoBehaviour {
 	void Update () {
 
 	}
-	void reset(FarMControl X){
-		X.waterRecieve = false;
-		X.FertilizerRecieve = false;
+	void reset(FarMControl slot){
+		slot.waterRecieve = false;
+		slot.FertilizerRecieve = false;
 	}
 	/// <summary>
 	/// Ends the day: advances the day, returns to the home field, settles pets, then grows crops.
@@ -34,23 +34,23 @@ public class TimeControl : MonoBehaviour {
 		StaticGame.Where = "HomeField";
 		SeedControl.OpenMap();
 		Changemap.Changemaps();
-		foreach(GameObject I in TimePetEndDay){
+		foreach(GameObject pets in TimePetEndDay){
 			Debug.Log("in");
-			PetControl Q = I.transform.GetComponent<PetControl>();
-			for(int i=0;i<Q.Pet.Length;i++){
+			PetControl petControl = pets.transform.GetComponent<PetControl>();
+			for(int i=0;i<petControl.Pet.Length;i++){
 				// An egg appears only if the pet was fed and is visible. Food is cleared either
 				// way, so every day starts unfed.
-				if(PetControl.Havefood[i]&&Q.Pet[i].transform.renderer.enabled){
-					Q.Egg[i].transform.renderer.enabled = true;
-					Q.Egg[i].transform.collider2D.enabled = true;
+				if(PetControl.Havefood[i]&&petControl.Pet[i].transform.renderer.enabled){
+					petControl.Egg[i].transform.renderer.enabled = true;
+					petControl.Egg[i].transform.collider2D.enabled = true;
 				}
-				Q.PetFood[i].transform.renderer.enabled = false;
+				petControl.PetFood[i].transform.renderer.enabled = false;
 				PetControl.Havefood[i] = false;
-				Q.PetHut[i].GetComponent<PetfoodControl>().HaveFood = false;
+				petControl.PetHut[i].GetComponent<PetfoodControl>().HaveFood = false;
 			}
 		}
-		foreach(GameObject seed in TimingEndDay){
-			FarMControl Far = seed.GetComponent<FarMControl>();
+		foreach(GameObject slot in TimingEndDay){
+			FarMControl Far = slot.GetComponent<FarMControl>();
 			// Plots with Fruit 0, 99 or 100 are skipped. Death sets 100, so a dead plot is not
 			// processed again.
 			if(Far.Fruit!=0 && Far.Fruit!=99 && Far.Fruit!=100){
@@ -90,9 +90,9 @@ public class TimeControl : MonoBehaviour {
 					// Range gives 0..99, and each remainder comes up ten times, so values under 2
 					// mean a 20% chance. Only plots above level 1 without insects roll, so an
 					// infestation stays.
-					int addz = UnityEngine.Random.Range(0,100)%10
+					int roll = UnityEngine.Random.Range(0,100)%10
 						;
-					if(addz < 2)
+					if(roll < 2)
 						Far.inSect = true;
 					else
 						Far.inSect = false;
