@@ -23,7 +23,7 @@ public class GotoScene : MonoBehaviour {
         {
             // The name is copied every frame while the field exists, because the field is not
             // there after the scene changes.
-            name = GameObject.Find("InputField").GetComponent<InputField>().text.ToString();
+            name = GameObject.Find("InputField").GetComponent<InputField>().text;
         }
 
 	}

@@ -18,28 +18,28 @@ public class SeedControl : MonoBehaviour {
 	void Start () {
         for (int i = 0; i < Plant1.Length; i++)
         {
-            if (PlayerPrefs.HasKey("savedPlant1" + i.ToString()))
+            if (PlayerPrefs.HasKey("savedPlant1" + i))
             {
                 Plant1[i] = PlayerPrefs.GetInt("savedPlant1" + i);
             }
         }
         for (int i = 0; i < Plant2.Length; i++)
         {
-            if (PlayerPrefs.HasKey("savedPlant2" + i.ToString()))
+            if (PlayerPrefs.HasKey("savedPlant2" + i))
             {
                 Plant2[i] = PlayerPrefs.GetInt("savedPlant2" + i);
             }
         }
         for (int i = 0; i < Plant3.Length; i++)
         {
-            if (PlayerPrefs.HasKey("savedPlant3" + i.ToString()))
+            if (PlayerPrefs.HasKey("savedPlant3" + i))
             {
                 Plant3[i] = PlayerPrefs.GetInt("savedPlant3" + i);
             }
         }
         for (int i = 0; i < Plant4.Length; i++)
         {
-            if (PlayerPrefs.HasKey("savedPlant4" + i.ToString()))
+            if (PlayerPrefs.HasKey("savedPlant4" + i))
             {
                 Plant4[i] = PlayerPrefs.GetInt("savedPlant4" + i);
             }

@@ -75,7 +75,7 @@ public class StaticGame : MonoBehaviour {
         for (int i = 0; i < Item.Length; i++)
         {
             // Items with no saved key stay 0.
-            if (PlayerPrefs.HasKey("savedItem" + i.ToString()))
+            if (PlayerPrefs.HasKey("savedItem" + i))
             {
                 Item[i] = PlayerPrefs.GetInt("savedItem" + i);
             }

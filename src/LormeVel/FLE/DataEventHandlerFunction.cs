@@ -1,6 +1,3 @@
-using UnityEngine;
-using LormeVel.FLE;
-
 namespace LormeVel.FLE
 {
 	/// <summary>

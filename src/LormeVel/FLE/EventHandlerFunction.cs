@@ -1,4 +1,3 @@
-using UnityEngine;
 namespace LormeVel.FLE
 {
 	/// <summary>
